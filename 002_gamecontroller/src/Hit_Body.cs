@@ -51,7 +51,6 @@ public class Hit_Body : AS_BulletHiter {
 				damageManage.ApplyDamage(dam,bullet.transform.forward * bullet.HitForce,dis,Suffix);
 		}
 
-		AddAudio(hit.point);
 		//call the base OnHit to add the audioclip
 		base.OnHit(hit,bullet);
 	}

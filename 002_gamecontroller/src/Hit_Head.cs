@@ -43,7 +43,6 @@ public class Hit_Head : AS_BulletHiter {
 
 		}
 
-		AddAudio(hit.point);
 		//call the base OnHit to add the audioclip
 		base.OnHit(hit,bullet);
 	}
