@@ -39,6 +39,16 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void MutedMusicIsSavedAndStaysMutedBackInTheMenu () {
+		Play("tap 0.85 0.05");
+		Assert.Equal(1, Said("[MusicOn, False]"));
+		Level();
+		Play("key Escape", "tap 0.5 0.75");
+		Assert.True(Drawn("button demusic"));
+		Assert.Equal(0, AudioListener.volume);
+	}
+
+	[Fact]
 	public void PlayLoadsTheLevelWithTheActivityIndicator () {
 		Level();
 		Assert.Equal(1, Application.loadedLevel);
@@ -162,10 +172,12 @@ public class GameTests {
 	public void AnAwakeCreatureComesAndHurtsThePlayer () {
 		Level();
 		Play("aim 0 0 10", "fire");
-		for (int i = 0; i < 40 && Gameplay.player_Health == 1000; i++)
-			Play("");
-		Assert.Equal(900, Gameplay.player_Health);
-		Assert.True(Drawn("blood"));
+		foreach (float health in new float[] { 900, 700 }) {
+			for (int i = 0; i < 40 && Gameplay.player_Health > health; i++)
+				Play("");
+			Assert.Equal(health, Gameplay.player_Health);
+			Assert.True(Drawn("blood"));
+		}
 	}
 
 	[Fact]

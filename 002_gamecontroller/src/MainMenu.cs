@@ -33,9 +33,11 @@ public Texture demusic;
 
 	void Start () {
 
-		// Both keys are written as True before they are read, so every launch starts at volume 1.
+		// Both keys start as True on the first launch; after that, the saved choices hold.
+		if(!PlayerPrefs.HasKey("MusicOn"))
 		PlayerPrefs.SetString("MusicOn","True");
 
+		if(!PlayerPrefs.HasKey("SoundOn"))
 		PlayerPrefs.SetString("SoundOn","True");
 	
 
@@ -84,6 +86,7 @@ public Texture demusic;
 					// music.
 					AudioListener.volume=0;
 					PlayerPrefs.SetString("MusicOn","False");
+					PlayerPrefs.Save();
 				}
 			}
 				else if(GUI.Button(new Rect(Screen.width*0.825f, Screen.height*0.01f, Screen.width*0.06f, Screen.height*0.08f), demusic,guiSkin.customStyles[6]))

@@ -5,7 +5,7 @@ namespace gamecontroller{
 /// </summary>
 public class Animal_attack : MonoBehaviour {
 	/// <summary>
-	/// Set by a hit; Gameplay draws the blood and clears it.
+	/// Set by a hit, which drops the clear queued for an earlier one; Gameplay draws the blood and clears it a second later.
 	/// </summary>
 	public static bool isDrawBloodTexture;
 	public Transform player;
@@ -19,6 +19,7 @@ public class Animal_attack : MonoBehaviour {
 		{
 			nextHit=Time.time+interval;
 			Gameplay.player_Health-=damage;
+			Gameplay.gameplay.CancelInvoke("DisableTexture");
 			isDrawBloodTexture=true;
 		}
 	}

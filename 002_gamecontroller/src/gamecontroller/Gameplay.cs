@@ -22,6 +22,7 @@ namespace gamecontroller
 		void Start()
 		{
 
+			gameplay = this;
 			currentHealth = 100f;
 
 			player_Health = 1000f;
@@ -57,7 +58,8 @@ namespace gamecontroller
 			if(Animal_attack.isDrawBloodTexture)
 			{
 				GUI.DrawTexture(new Rect(0f , 0f , Screen.width , Screen.height) , blood);
-				Invoke("DisableTexture" , 1f);
+				if(!IsInvoking("DisableTexture"))
+					Invoke("DisableTexture" , 1f);
 			}
 
 
