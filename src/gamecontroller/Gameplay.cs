@@ -11,7 +11,7 @@ namespace gamecontroller
 		public Texture blood;
 		public Texture KillTex;
 
-		float btnHealthX,btnHealthY,btnHealthWidth,btnHealthHeight;
+		float healthBarX,healthBarY,healthBarWidth,healthBarHeight;
 		[HideInInspector]
 		public float newBarWidth;
 		public static float player_Health = 1000f;//Charcters Health
@@ -26,10 +26,10 @@ namespace gamecontroller
 			currentHealth = 100f;
 
 			player_Health = 1000f;
-			btnHealthWidth = Screen.width * 0.3f;
-			btnHealthHeight = Screen.height * 0.05f;
-			btnHealthX = Screen.width * 0.1f;
-			btnHealthY = Screen.height * 0.005f;
+			healthBarWidth = Screen.width * 0.3f;
+			healthBarHeight = Screen.height * 0.05f;
+			healthBarX = Screen.width * 0.1f;
+			healthBarY = Screen.height * 0.005f;
 		}
 
 		void Update ()
@@ -39,12 +39,12 @@ namespace gamecontroller
 				if( player_Health == 1000f)//Player Health Initialize
 				{
 
-					newBarWidth = ((currentHealth/100f)*btnHealthWidth) / 1.23f;
+					newBarWidth = ((currentHealth/100f)*healthBarWidth) / 1.23f;
 				}
 				else
 				{
 					currentHealth = player_Health;
-					newBarWidth = ((currentHealth/1000f)*btnHealthWidth) / 1.23f;
+					newBarWidth = ((currentHealth/1000f)*healthBarWidth) / 1.23f;
 				}
 			}
 		}
